@@ -49,7 +49,7 @@ namespace PrintUtilNET
                 StringFormat vertical = new StringFormat();
                 vertical.FormatFlags = StringFormatFlags.DirectionVertical;
 
-                e.DrawString(displayText, prntFnt, prntBrush, xPos, yPos, vertical);
+                e.DrawString(displayText, prntFnt, prntBrush, yPos, xPos, vertical);
             }
             else
                 e.DrawString(displayText, prntFnt, prntBrush, xPos, yPos);
@@ -253,7 +253,7 @@ namespace PrintUtilNET
         {
             float maxLen;
             float middle;
-            middle = (eXPos - sXPos) / 2;
+            middle = sXPos + (eXPos - sXPos) / 2;
             maxLen = (eXPos - sXPos) / 2;
 
             // If Text size > maxLen, Text will be cut and add ...
