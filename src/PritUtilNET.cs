@@ -1352,7 +1352,7 @@ namespace PrintUtilNET
         public static string PrintDocumentDefaultPrinter(PrinterSettings ps)
         {
             string printName = "";
-            ps.PrinterName = null;
+            ps.PrinterName = new PrinterSettings().PrinterName;
             if (ps.IsDefaultPrinter)
                 printName = ps.PrinterName;
 
@@ -1363,7 +1363,7 @@ namespace PrintUtilNET
         {
             PrintDocument pd = new PrintDocument();
             string setPrinter = "";
-            pd.PrinterSettings.PrinterName = null;
+            pd.PrinterSettings.PrinterName = new PrinterSettings().PrinterName;
             if (pd.PrinterSettings.IsDefaultPrinter)
                 setPrinter = pd.PrinterSettings.PrinterName;
 
