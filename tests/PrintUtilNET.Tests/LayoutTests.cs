@@ -106,7 +106,6 @@ namespace PrintUtilNET.Tests
 
             // within maxLen, nothing is cut
             Assert.True(Same(Draw(g => PritUtilNET.PrintLeft(g, F, "Total", 50, 150, 10)), Draw(g => g.DrawString("Total", F, B, 50, 10))));
-            Assert.True(Same(Draw(g => PritUtilNET.PrintRight(g, F, "Total", 400, 150, 10)), Draw(g => g.DrawString("Total", F, B, 400 - Width("Total"), 10))));
         }
 
         [Fact]

@@ -6,6 +6,10 @@ using System.Linq;
 using System.Threading;
 using Xunit;
 
+// Mono loads its list of printers into one table, unsafe for two threads at once (PritUtilNET's
+// static constructor loads it too): the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace PrintUtilNET.Tests
 {
     // Needs the stand-in receipt printer (stubs/printer/start) running: its default queue "receipt"
