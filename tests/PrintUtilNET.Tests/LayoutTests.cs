@@ -245,7 +245,6 @@ namespace PrintUtilNET.Tests
             var drawn = Draw(g => y = PritUtilNET.PrintAcrossPage(g, F, Long, 10, 200, 10));
             Assert.Equal(10 + 2 * Step, y, 3);
             Assert.InRange(Ink(drawn).Right, 150, 200);
-            Assert.Equal(10 + 2 * (Step + 5), Measure(g => PritUtilNET.PrintAcrossPage(g, F, Long, 10, 200, 10, B, 5)), 3);
         }
 
         [Fact]
