@@ -35,7 +35,9 @@ namespace PrintUtilNET.Tests
         }
 
         static float Width(string text) => Measure(g => g.MeasureString(text, F).Width);
-        static float Step => Measure(g => PritUtilNET.NextLine(g, F, 0));
+        static readonly float Step = Measure(g => PritUtilNET.NextLine(g, F, 0));
+        static readonly float Height = Measure(g => g.MeasureString("Price", F).Height);
+        static readonly float Amount = 400 - Width("90.00");
 
         // The box of the ink within the columns [left, right)
         static Rectangle Ink(Bitmap bmp, int left = 0, int right = 600)
@@ -130,13 +132,12 @@ namespace PrintUtilNET.Tests
         [Fact]
         public void PrintIn3Column_CutsNameAndEndsAmountAtRightX()
         {
-            float centre = 10 + 5 * (390 - Width("2")) / 7;
+            Action<Graphics, string> Columns(float centre) => (g, s) => { g.DrawString(s, F, B, 10, 10); g.DrawString("2", F, B, centre, 10); g.DrawString("90.00", F, B, Amount, 10); };
             var drawn = Draw(g => PritUtilNET.PrintIn3Column(g, F, Long, "2", "90.00", 10, 400, 10));
-            Assert.InRange(CutAt(drawn, Long, (g, s) => { g.DrawString(s, F, B, 10, 10); g.DrawString("2", F, B, centre, 10); g.DrawString("90.00", F, B, 400 - Width("90.00"), 10); }), 1, Long.Length - 1);
+            Assert.InRange(CutAt(drawn, Long, Columns(10 + 5 * (390 - Width("2")) / 7)), 1, Long.Length - 1);
 
-            centre = 10 + 6 * (390 - Width("2")) / 11;
             drawn = Draw(g => PritUtilNET.PrintIn3ColumnInSession(g, F, Long, "2", "90.00", 10, 400, 10, B));
-            Assert.InRange(CutAt(drawn, Long, (g, s) => { g.DrawString(s, F, B, 10, 10); g.DrawString("2", F, B, centre, 10); g.DrawString("90.00", F, B, 400 - Width("90.00"), 10); }), 1, Long.Length - 1);
+            Assert.InRange(CutAt(drawn, Long, Columns(10 + 6 * (390 - Width("2")) / 11)), 1, Long.Length - 1);
         }
 
         [Fact]
@@ -164,7 +165,7 @@ namespace PrintUtilNET.Tests
         {
             float centre = (float)(10 + 0.75 * 390 / 7);
             var drawn = Draw(g => PritUtilNET.PrintIn3ColumnAmountFirst(g, F, "2", Long, "90.00", 10, 400, 10));
-            Assert.InRange(CutAt(drawn, Long, (g, s) => { g.DrawString("2", F, B, 10, 10); g.DrawString(s, F, B, centre, 10); g.DrawString("90.00", F, B, 400 - Width("90.00"), 10); }), 1, Long.Length - 1);
+            Assert.InRange(CutAt(drawn, Long, (g, s) => { g.DrawString("2", F, B, 10, 10); g.DrawString(s, F, B, centre, 10); g.DrawString("90.00", F, B, Amount, 10); }), 1, Long.Length - 1);
 
             Assert.Equal(10 + 2 * Step, Measure(g => PritUtilNET.PrintIn3ColumnAmountFirstCenterAcrossPage(g, F, "2", Long + " " + Long, "90.00", 10, 400, 10, B, 0)), 3);
         }
@@ -187,12 +188,13 @@ namespace PrintUtilNET.Tests
         public void PrintIn4ColumnAmountFirst_CutsNameOrWrapsFullName()
         {
             var drawn = Draw(g => PritUtilNET.PrintIn4ColumnAmountFirst(g, F, Long, "2", "45.00", "90.00", 10, 400, 10));
+            float second = 302.5f - Width("45.00");
             Assert.InRange(CutAt(drawn, Long, (g, s) =>
             {
                 g.DrawString("2", F, B, 10, 10);
                 g.DrawString(s, F, B, 49, 10);
-                g.DrawString("45.00", F, B, 302.5f - Width("45.00"), 10);
-                g.DrawString("90.00", F, B, 400 - Width("90.00"), 10);
+                g.DrawString("45.00", F, B, second, 10);
+                g.DrawString("90.00", F, B, Amount, 10);
             }), 1, Long.Length - 1);
 
             // the full name runs on to the right x and wraps; the amounts go below it
@@ -213,28 +215,26 @@ namespace PrintUtilNET.Tests
         [Fact]
         public void LineStepping_FollowsTheFontHeight()
         {
-            float height = Measure(g => g.MeasureString("Price", F).Height);
-            Assert.Equal(10 + 0.75f * height, Measure(g => PritUtilNET.NextLine(g, F, 10)), 3);
-            Assert.Equal(50 - 2 * height, Measure(g => PritUtilNET.PreviousLine(g, F, 50, 2)), 3);
-            Assert.Equal((10 + 50 - height) / 2, Measure(g => PritUtilNET.PositionBetween2Line(g, F, 10, 50)), 3);
+            Assert.Equal(10 + 0.75f * Height, Measure(g => PritUtilNET.NextLine(g, F, 10)), 3);
+            Assert.Equal(50 - 2 * Height, Measure(g => PritUtilNET.PreviousLine(g, F, 50, 2)), 3);
+            Assert.Equal((10 + 50 - Height) / 2, Measure(g => PritUtilNET.PositionBetween2Line(g, F, 10, 50)), 3);
         }
 
         [Fact]
         public void RuledAndDottedLines_SpanThePageAndReturnNextY()
         {
             float y = 0;
-            float height = Measure(g => g.MeasureString("Price", F).Height);
             var ruled = Draw(g => y = PritUtilNET.PrintLineAcrossPage(g, F, 10, 300, 10));
-            Assert.Equal(10 + 0.7f * height, y, 3);
+            Assert.Equal(10 + 0.7f * Height, y, 3);
             Assert.InRange(Ink(ruled).Left, 10, 12);
             Assert.InRange(Ink(ruled).Right, 295, 310);
 
             var dotted = Draw(g => y = PritUtilNET.PrintDotLineAcrossPage(g, F, 10, 300, 10));
-            Assert.Equal(10 + 0.7f * height, y, 3);
+            Assert.Equal(10 + 0.7f * Height, y, 3);
             Assert.InRange(Ink(dotted).Right, 295, 310);
 
             var doubled = Draw(g => y = PritUtilNET.PrintDoubleDotLineAcrossPage(g, F, 10, 300, 10));
-            Assert.Equal(10 + 0.8f * height, y, 3);
+            Assert.Equal(10 + 0.8f * Height, y, 3);
             Assert.True(Ink(doubled).Height > Ink(dotted).Height);
         }
 
@@ -319,16 +319,15 @@ namespace PrintUtilNET.Tests
         [InlineData(true)]
         public void VerticalCalls_ReturnNextXStepRightOrFromTopRightLeft(bool fromTopRight)
         {
-            float step = Step, height = Measure(g => g.MeasureString("Price", F).Height);
             float sign = fromTopRight ? -1 : 1;
-            Assert.Equal(100 + sign * 2 * step, Measure(g => PritUtilNET.PrintAcrossPageVerticalAlignment(g, F, Long, 100, 10, 200, B, 0, PritUtilNET.DEFAULTNUMBERLINE, fromTopRight)), 3);
-            Assert.Equal(100 + sign * 2 * step, Measure(g => PritUtilNET.PrintMultipleLineVerticalAlignment(g, F, "One\nTwo\nThree", 100, 10, 200, 2, PritUtilNET.DEFAULTNUMBERLINE, fromTopRight)), 3);
-            Assert.Equal(100 + sign * 2 * step, Measure(g => PritUtilNET.PrintLeftRightAcrossPageVerticalAlignment(g, F, Long, "1,250.00", 100, 10, 320, B, 0, PritUtilNET.DEFAULTNUMBERLINE, false, fromTopRight)), 3);
-            Assert.Equal(100 + sign * 2 * step, Measure(g => PritUtilNET.PrintIn3ColumnLeftAcrossPageVerticalAlignment(g, F, Long, "2", "90.00", 100, 10, 400, B, 0, PritUtilNET.DEFAULTNUMBERLINE, fromTopRight)), 3);
-            Assert.Equal(100 + sign * 2 * step, Measure(g => PritUtilNET.PrintIn3ColumnAmountFirstCenterAcrossPageVerticalAlignment(g, F, "2", Long, "90.00", 100, 10, 400, B, 0, PritUtilNET.DEFAULTNUMBERLINE, fromTopRight)), 3);
-            Assert.Equal(100 + sign * 0.7f * height, Measure(g => PritUtilNET.PrintLineAcrossPageVerticalAlignment(g, F, 100, 10, 300, fromTopRight)), 3);
-            Assert.Equal(100 + sign * 0.7f * height, Measure(g => PritUtilNET.PrintDotLineAcrossPageVerticalAlignment(g, F, 100, 10, 300, fromTopRight)), 3);
-            Assert.Equal(100 + sign * 0.8f * height, Measure(g => PritUtilNET.PrintDoubleDotLineAcrossPageVerticalAlignment(g, F, 100, 10, 300, fromTopRight)), 3);
+            Assert.Equal(100 + sign * 2 * Step, Measure(g => PritUtilNET.PrintAcrossPageVerticalAlignment(g, F, Long, 100, 10, 200, B, 0, PritUtilNET.DEFAULTNUMBERLINE, fromTopRight)), 3);
+            Assert.Equal(100 + sign * 2 * Step, Measure(g => PritUtilNET.PrintMultipleLineVerticalAlignment(g, F, "One\nTwo\nThree", 100, 10, 200, 2, PritUtilNET.DEFAULTNUMBERLINE, fromTopRight)), 3);
+            Assert.Equal(100 + sign * 2 * Step, Measure(g => PritUtilNET.PrintLeftRightAcrossPageVerticalAlignment(g, F, Long, "1,250.00", 100, 10, 320, B, 0, PritUtilNET.DEFAULTNUMBERLINE, false, fromTopRight)), 3);
+            Assert.Equal(100 + sign * 2 * Step, Measure(g => PritUtilNET.PrintIn3ColumnLeftAcrossPageVerticalAlignment(g, F, Long, "2", "90.00", 100, 10, 400, B, 0, PritUtilNET.DEFAULTNUMBERLINE, fromTopRight)), 3);
+            Assert.Equal(100 + sign * 2 * Step, Measure(g => PritUtilNET.PrintIn3ColumnAmountFirstCenterAcrossPageVerticalAlignment(g, F, "2", Long, "90.00", 100, 10, 400, B, 0, PritUtilNET.DEFAULTNUMBERLINE, fromTopRight)), 3);
+            Assert.Equal(100 + sign * 0.7f * Height, Measure(g => PritUtilNET.PrintLineAcrossPageVerticalAlignment(g, F, 100, 10, 300, fromTopRight)), 3);
+            Assert.Equal(100 + sign * 0.7f * Height, Measure(g => PritUtilNET.PrintDotLineAcrossPageVerticalAlignment(g, F, 100, 10, 300, fromTopRight)), 3);
+            Assert.Equal(100 + sign * 0.8f * Height, Measure(g => PritUtilNET.PrintDoubleDotLineAcrossPageVerticalAlignment(g, F, 100, 10, 300, fromTopRight)), 3);
             Assert.Equal(100 + sign * 20, Measure(g => PritUtilNET.PrintImageVerticalAlignment(g, 100, 200, 10, 60, Logo(), fromTopRight)), 3);
         }
     }
