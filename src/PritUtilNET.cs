@@ -37,7 +37,7 @@ namespace PrintUtilNET
                 xPos = sXPos;
                 prntTextLen.Width = eXPos - sXPos;
                 e.MeasureString(prntText, prntFnt, prntTextLen, new StringFormat(StringFormatFlags.LineLimit), out int charactersFitted, out int linesFilled);
-                displayText = prntText.Substring(0, charactersFitted - 2) + "...";
+                displayText = prntText.Substring(0, Math.Max(charactersFitted - 2, 0)) + "...";
             }
             else
             {
@@ -93,7 +93,7 @@ namespace PrintUtilNET
                 {
                     prntTextLen.Width = maxLen;
                     e.MeasureString(prntText, prntFnt, prntTextLen, new StringFormat(StringFormatFlags.LineLimit), out int charactersFitted, out int linesFilled);
-                    displayText = prntText.Substring(0, charactersFitted - 2) + "...";
+                    displayText = prntText.Substring(0, Math.Max(charactersFitted - 2, 0)) + "...";
                 }
                 else
                 {
@@ -150,7 +150,7 @@ namespace PrintUtilNET
             {
                 prntTextLen.Width = maxLen;
                 e.MeasureString(prntText, prntFnt, prntTextLen, new StringFormat(StringFormatFlags.LineLimit), out int charactersFitted, out int linesFilled);
-                displayText = prntText.Substring(0, charactersFitted - 2) + "...";
+                displayText = prntText.Substring(0, Math.Max(charactersFitted - 2, 0)) + "...";
                 if (isVerticalAlign)
                     xPos = yPos - maxLen;
                 else
@@ -201,7 +201,7 @@ namespace PrintUtilNET
             {
                 strRightLen.Width = maxLen;
                 e.MeasureString(strLeft, prntFnt, strRightLen, new StringFormat(StringFormatFlags.LineLimit), out int charactersFitted, out int linesFilled);
-                strLeft = strLeft.Substring(0, charactersFitted - 2) + "...";
+                strLeft = strLeft.Substring(0, Math.Max(charactersFitted - 2, 0)) + "...";
             }
 
             e.DrawString(strLeft, prntFnt, prntBrush, sXPos, yPos);
@@ -225,7 +225,7 @@ namespace PrintUtilNET
             {
                 strRightLen.Width = maxLen;
                 e.MeasureString(strLeft, prntFnt, strRightLen, new StringFormat(StringFormatFlags.LineLimit), out int charactersFitted, out int linesFilled);
-                strLeft = strLeft.Substring(0, charactersFitted - 2) + "...";
+                strLeft = strLeft.Substring(0, Math.Max(charactersFitted - 2, 0)) + "...";
             }
 
             e.DrawString(strLeft, prntFnt, prntBrush, xPos, sYPos, vertical);
@@ -262,7 +262,7 @@ namespace PrintUtilNET
             {
                 strRightLen.Width = maxLen;
                 e.MeasureString(strLeft, prntFnt, strRightLen, new StringFormat(StringFormatFlags.LineLimit), out int charactersFitted, out int linesFilled);
-                strLeft = strLeft.Substring(0, charactersFitted - 2) + "...";
+                strLeft = strLeft.Substring(0, Math.Max(charactersFitted - 2, 0)) + "...";
             }
 
             e.DrawString(strLeft, prntFnt, prntBrush, sXPos, yPos);
@@ -1190,9 +1190,9 @@ namespace PrintUtilNET
                     if (for3ColumnAmountFirst)
                     {
                         charactersFitted = Strings.InStr(prntLeftText, " ");
-                        text = Strings.Trim(Strings.Mid(prntLeftText, charactersFitted));
+                        text = Strings.Trim(Strings.Mid(prntLeftText, charactersFitted + 1));
                         charactersFitted = Strings.InStr(prntLeftText, text);
-                        space = prntLeftText.Substring(0, charactersFitted - 3) + "|";
+                        space = prntLeftText.Substring(0, Math.Max(charactersFitted - 3, 0)) + "|";
                         prntLen = e.MeasureString(space, prntFnt);
                         sXPos2 = sXPos + prntLen.Width;
                     }
@@ -1314,9 +1314,9 @@ namespace PrintUtilNET
                     if (for3ColumnAmountFirst)
                     {
                         charactersFitted = Strings.InStr(prntLeftText, " ");           // first space
-                        text = Strings.Trim(Strings.Mid(prntLeftText, charactersFitted));  // first next characters
+                        text = Strings.Trim(Strings.Mid(prntLeftText, charactersFitted + 1));  // first next characters
                         charactersFitted = Strings.InStr(prntLeftText, text);
-                        space = prntLeftText.Substring(0, charactersFitted - 3) + "|";
+                        space = prntLeftText.Substring(0, Math.Max(charactersFitted - 3, 0)) + "|";
                         prntLen = e.MeasureString(space, prntFnt);
                         sYPos2 = sYPos + prntLen.Width;
                     }
@@ -1636,6 +1636,7 @@ namespace PrintUtilNET
                 openType = "E";
 
             e.Graphics.DrawString(openType, prntFnt, Brushes.Black, 0, 0);
+            prntFnt.Dispose();
         }
 
         private static PrintDocument _pdocDrawer;

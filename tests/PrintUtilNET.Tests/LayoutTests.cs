@@ -116,6 +116,10 @@ namespace PrintUtilNET.Tests
             var drawn = Draw(g => PritUtilNET.PrintLeftRight(g, F, Long, "1,250.00", 10, 300, 10));
             float right = 300 - Width("1,250.00");
             Assert.InRange(CutAt(drawn, Long, (g, s) => { g.DrawString(s, F, B, 10, 10); g.DrawString("1,250.00", F, B, right, 10); }), 1, Long.Length - 1);
+
+            // room for less than two letters: the dots alone
+            drawn = Draw(g => PritUtilNET.PrintLeftRight(g, F, Long, "1,250.00", 10, 13 + Width("1,250.00"), 10));
+            Assert.True(Same(drawn, Draw(g => { g.DrawString("...", F, B, 10, 10); g.DrawString("1,250.00", F, B, 13, 10); })));
         }
 
         [Fact]
