@@ -192,15 +192,15 @@ namespace PrintUtilNET
         public static void PrintLeftRight(Graphics e, Font prntFnt, string strLeft, string strRight, float sXPos, float eXPos, float yPos, Brush prntBrush)
         {
             float maxLen;
-            SizeF strRightLen = e.MeasureString(strRight, prntFnt);
-            float xPos = eXPos - strRightLen.Width;
+            SizeF strLen = e.MeasureString(strRight, prntFnt);
+            float xPos = eXPos - strLen.Width;
             maxLen = xPos - sXPos;
 
-            strRightLen = e.MeasureString(strLeft, prntFnt);
-            if (strRightLen.Width > maxLen)
+            strLen = e.MeasureString(strLeft, prntFnt);
+            if (strLen.Width > maxLen)
             {
-                strRightLen.Width = maxLen;
-                e.MeasureString(strLeft, prntFnt, strRightLen, new StringFormat(StringFormatFlags.LineLimit), out int charactersFitted, out int linesFilled);
+                strLen.Width = maxLen;
+                e.MeasureString(strLeft, prntFnt, strLen, new StringFormat(StringFormatFlags.LineLimit), out int charactersFitted, out int linesFilled);
                 strLeft = strLeft.Substring(0, Math.Max(charactersFitted - 2, 0)) + "...";
             }
 
@@ -211,20 +211,20 @@ namespace PrintUtilNET
         public static void PrintLeftRightVerticalAlignment(Graphics e, Font prntFnt, string strLeft, string strRight, float xPos, float sYPos, float eYPos, Brush prntBrush)
         {
             float maxLen;
-            SizeF strRightLen;
+            SizeF strLen;
 
             StringFormat vertical = new StringFormat();
             vertical.FormatFlags = StringFormatFlags.DirectionVertical;
 
-            strRightLen = e.MeasureString(strRight, prntFnt);
-            float yPos = eYPos - strRightLen.Width;
+            strLen = e.MeasureString(strRight, prntFnt);
+            float yPos = eYPos - strLen.Width;
             maxLen = yPos - sYPos;
 
-            strRightLen = e.MeasureString(strLeft, prntFnt);
-            if (strRightLen.Width > maxLen)
+            strLen = e.MeasureString(strLeft, prntFnt);
+            if (strLen.Width > maxLen)
             {
-                strRightLen.Width = maxLen;
-                e.MeasureString(strLeft, prntFnt, strRightLen, new StringFormat(StringFormatFlags.LineLimit), out int charactersFitted, out int linesFilled);
+                strLen.Width = maxLen;
+                e.MeasureString(strLeft, prntFnt, strLen, new StringFormat(StringFormatFlags.LineLimit), out int charactersFitted, out int linesFilled);
                 strLeft = strLeft.Substring(0, Math.Max(charactersFitted - 2, 0)) + "...";
             }
 
@@ -257,11 +257,11 @@ namespace PrintUtilNET
             maxLen = (eXPos - sXPos) / 2;
 
             // If Text size > maxLen, Text will be cut and add ...
-            SizeF strRightLen = e.MeasureString(strLeft, prntFnt);
-            if (strRightLen.Width > maxLen)
+            SizeF strLen = e.MeasureString(strLeft, prntFnt);
+            if (strLen.Width > maxLen)
             {
-                strRightLen.Width = maxLen;
-                e.MeasureString(strLeft, prntFnt, strRightLen, new StringFormat(StringFormatFlags.LineLimit), out int charactersFitted, out int linesFilled);
+                strLen.Width = maxLen;
+                e.MeasureString(strLeft, prntFnt, strLen, new StringFormat(StringFormatFlags.LineLimit), out int charactersFitted, out int linesFilled);
                 strLeft = strLeft.Substring(0, Math.Max(charactersFitted - 2, 0)) + "...";
             }
 
@@ -279,15 +279,15 @@ namespace PrintUtilNET
         {
             SizeF strLen = e.MeasureString(strCenter, prntFnt);
             float xPos = sXPos + 5 * (eXPos - sXPos - strLen.Width) / 7;
-            float yPrint = xPos;
+            float xPrint = xPos;
             string displayText = TextInWithinLen(e, prntFnt, strLeft, "...", xPos - sXPos);
             e.DrawString(displayText, prntFnt, prntBrush, sXPos, yPos);
 
             e.DrawString(strCenter, prntFnt, prntBrush, xPos, yPos);
 
             strLen = e.MeasureString(strRight, prntFnt);
-            yPrint = eXPos - strLen.Width;
-            e.DrawString(strRight, prntFnt, prntBrush, yPrint, yPos);
+            xPrint = eXPos - strLen.Width;
+            e.DrawString(strRight, prntFnt, prntBrush, xPrint, yPos);
         }
 
         public static void PrintIn3ColumnVerticalAlignment(Graphics e, Font prntFnt, string strLeft, string strCenter, string strRight, float xPos, float sYPos, float eYPos, Brush prntBrush)
@@ -311,15 +311,15 @@ namespace PrintUtilNET
         {
             SizeF strLen = e.MeasureString(strCenter, prntFnt);
             float xPos = sXPos + 6 * (eXPos - sXPos - strLen.Width) / 11;
-            float yPrint;
+            float xPrint;
             string displayText = TextInWithinLen(e, prntFnt, strLeft, "...", xPos - sXPos);
             e.DrawString(displayText, prntFnt, prntBrush, sXPos, yPos);
 
             e.DrawString(strCenter, prntFnt, prntBrush, xPos, yPos);
 
             strLen = e.MeasureString(strRight, prntFnt);
-            yPrint = eXPos - strLen.Width;
-            e.DrawString(strRight, prntFnt, prntBrush, yPrint, yPos);
+            xPrint = eXPos - strLen.Width;
+            e.DrawString(strRight, prntFnt, prntBrush, xPrint, yPos);
         }
 
         public static float PrintIn3ColumnLeftAcrossPage(Graphics e, Font prntFnt, string strLeft, string strCenter, string strRight, float sXPos, float eXPos, float yPos, Brush prntBrush, int spaceBetweenLine)
@@ -331,7 +331,7 @@ namespace PrintUtilNET
         {
             bool trailerIsShow;
             float yPrint = yPos;
-            float yPrint2;
+            float centerEndPos;
 
             SizeF strLen = e.MeasureString(strCenter, prntFnt);
             float xPos = (float)(sXPos + 5 * (eXPos - sXPos - strLen.Width) / 7);
@@ -364,12 +364,12 @@ namespace PrintUtilNET
             e.DrawString(strCenter, prntFnt, prntBrush, xPos, yPrint);
 
             strLen = e.MeasureString(strCenter, prntFnt);
-            yPrint2 = xPos + strLen.Width;
+            centerEndPos = xPos + strLen.Width;
 
             strLen = e.MeasureString(strRight, prntFnt);
             xPrint = eXPos - strLen.Width;
 
-            if (yPrint2 > xPrint)
+            if (centerEndPos > xPrint)
                 yPrint = NextLine(e, prntFnt, yPrint, numLine) + spaceBetweenLine;
 
             e.DrawString(strRight, prntFnt, prntBrush, xPrint, yPrint);
@@ -428,15 +428,15 @@ namespace PrintUtilNET
             SizeF strLen = e.MeasureString(strCenter, prntFnt);
             float xPos = (float)(sXPos + 0.75 * (eXPos - sXPos) / 7);
             float xPos2 = (float)(sXPos + 5.25 * (eXPos - sXPos) / 7);
-            float yPrint = xPos;
+            float xPrint = xPos;
 
             e.DrawString(strLeft, prntFnt, prntBrush, sXPos, yPos);
             string displayText = TextInWithinLen(e, prntFnt, strCenter, "...", xPos2 - xPos);
             e.DrawString(displayText, prntFnt, prntBrush, xPos, yPos);
 
             strLen = e.MeasureString(strRight, prntFnt);
-            yPrint = eXPos - strLen.Width;
-            e.DrawString(strRight, prntFnt, prntBrush, yPrint, yPos);
+            xPrint = eXPos - strLen.Width;
+            e.DrawString(strRight, prntFnt, prntBrush, xPrint, yPos);
         }
         public static void PrintIn3ColumnAmountFirstVerticalAlignment(Graphics e, Font prntFnt, string strLeft, string strCenter, string strRight, float xPos, float sYPos, float eYPos, Brush prntBrush)
         {
@@ -663,7 +663,7 @@ namespace PrintUtilNET
             float maxLen;
             SizeF strLen;
             float xPos;
-            string Text;
+            string text;
             string remainderText;
 
             float yPrint1 = yPos;
@@ -685,8 +685,8 @@ namespace PrintUtilNET
                 strLen = e.MeasureString(remainderText, prntFnt);
                 if (strLen.Width <= maxLen2)
                 {
-                    Text = remainderText;
-                    e.DrawString(Text, prntFnt, prntBrush, xPos, yPrint1);
+                    text = remainderText;
+                    e.DrawString(text, prntFnt, prntBrush, xPos, yPrint1);
                     remainderText = "";
                     if (strLen.Width > maxLen)
                         yPrint1 = NextLine(e, prntFnt, yPrint1, numLine) + spaceBetweenLine;
@@ -703,10 +703,10 @@ namespace PrintUtilNET
                 {
                     strLen.Width = maxLen2;
                     e.MeasureString(remainderText, prntFnt, strLen, new StringFormat(StringFormatFlags.LineLimit), out charactersFitted, out linesFilled);
-                    Text = remainderText.Substring(0, charactersFitted);
+                    text = remainderText.Substring(0, charactersFitted);
                     remainderText = remainderText.Substring(charactersFitted);
 
-                    e.DrawString(Text, prntFnt, prntBrush, xPos, yPrint1);
+                    e.DrawString(text, prntFnt, prntBrush, xPos, yPrint1);
                     yPrint1 = NextLine(e, prntFnt, yPrint1, numLine) + spaceBetweenLine;
 
                 }
@@ -1603,11 +1603,11 @@ namespace PrintUtilNET
             return PrintImageProcess(e, sXPos, eXPos, sYPos, eYPos, prntImage, true, isPrintFromTopRight);
         }
 
-        public static float PrintImageProcess(Graphics e, float sXPos, float eXPos, float sYPos, float eYPos, Image prntImage, bool isVerticalAlign, bool isPrintFromTopRigth)
+        public static float PrintImageProcess(Graphics e, float sXPos, float eXPos, float sYPos, float eYPos, Image prntImage, bool isVerticalAlign, bool isPrintFromTopRight)
         {
             e.DrawImage(prntImage, sXPos, sYPos);
             if (isVerticalAlign)
-                if (!isPrintFromTopRigth)
+                if (!isPrintFromTopRight)
                     return sXPos + pRoMiSeUtil.pRoMiSeUtil.ConvertImageHeightFromPixelToMillimeter(prntImage);
                 else
                     return sXPos - pRoMiSeUtil.pRoMiSeUtil.ConvertImageHeightFromPixelToMillimeter(prntImage);
