@@ -279,7 +279,7 @@ namespace PrintUtilNET
         {
             SizeF strLen = e.MeasureString(strCenter, prntFnt);
             float xPos = sXPos + 5 * (eXPos - sXPos - strLen.Width) / 7;
-            float xPrint = xPos;
+            float xPrint;
             string displayText = TextInWithinLen(e, prntFnt, strLeft, "...", xPos - sXPos);
             e.DrawString(displayText, prntFnt, prntBrush, sXPos, yPos);
 
@@ -334,7 +334,7 @@ namespace PrintUtilNET
             float centerEndPos;
 
             SizeF strLen = e.MeasureString(strCenter, prntFnt);
-            float xPos = (float)(sXPos + 5 * (eXPos - sXPos - strLen.Width) / 7);
+            float xPos = sXPos + 5 * (eXPos - sXPos - strLen.Width) / 7;
             float xPrint;
             string[] displayText = TextArrayForMultilpleLine(e, prntFnt, strLeft, sXPos, xPos);
 
@@ -344,7 +344,6 @@ namespace PrintUtilNET
             {
                 //Check where to print the strLeft in 1 line
                 float endPos = (float)(sXPos + 6.5 * (eXPos - sXPos) / 7);
-                displayText = null;
                 displayText = TextArrayForMultilpleLine(e, prntFnt, strLeft, sXPos, endPos);
                 if (displayText.Length == 1)
                     trailerIsShow = true;
@@ -425,10 +424,10 @@ namespace PrintUtilNET
         }
         public static void PrintIn3ColumnAmountFirst(Graphics e, Font prntFnt, string strLeft, string strCenter, string strRight, float sXPos, float eXPos, float yPos, Brush prntBrush)
         {
-            SizeF strLen = e.MeasureString(strCenter, prntFnt);
+            SizeF strLen;
             float xPos = (float)(sXPos + 0.75 * (eXPos - sXPos) / 7);
             float xPos2 = (float)(sXPos + 5.25 * (eXPos - sXPos) / 7);
-            float xPrint = xPos;
+            float xPrint;
 
             e.DrawString(strLeft, prntFnt, prntBrush, sXPos, yPos);
             string displayText = TextInWithinLen(e, prntFnt, strCenter, "...", xPos2 - xPos);
@@ -444,7 +443,6 @@ namespace PrintUtilNET
             StringFormat vertical = new StringFormat();
             vertical.FormatFlags = StringFormatFlags.DirectionVertical;
 
-            strLen = e.MeasureString(strCenter, prntFnt);
             float yPos = (float)(sYPos + 0.75 * (eYPos - sYPos) / 7);
             float yPos2 = (float)(sYPos + 5.25 * (eYPos - sYPos) / 7);
             float yPrint;
@@ -468,7 +466,7 @@ namespace PrintUtilNET
             float yPrint = yPos;
             int line;
 
-            SizeF strLen = e.MeasureString(strCenter, prntFnt);
+            SizeF strLen;
             float xPos = (float)(sXPos + 0.75 * (eXPos - sXPos) / 7);
             float xPos2 = (float)(sXPos + 5.25 * (eXPos - sXPos) / 7);
 
@@ -479,7 +477,6 @@ namespace PrintUtilNET
             {
                 //Check where to print the strCenter in 1 line
                 float endPos = (float)(sXPos + 6.5 * (eXPos - sXPos) / 7);
-                displayText = null;
                 displayText = TextArrayForMultilpleLine(e, prntFnt, strCenter, xPos, endPos);
                 if (displayText.Length == 1)
                     trailerIsShow = true;
@@ -515,7 +512,6 @@ namespace PrintUtilNET
             StringFormat vertical = new StringFormat();
             vertical.FormatFlags = StringFormatFlags.DirectionVertical;
 
-            strLen = e.MeasureString(strCenter, prntFnt);
             float yPos = (float)(sYPos + 0.75 * (eYPos - sYPos) / 7);
             float yPos2 = (float)(sYPos + 5.25 * (eYPos - sYPos) / 7);
 
@@ -606,7 +602,7 @@ namespace PrintUtilNET
         {
             e.DrawString(strValue1, prntFnt, prntBrush, sXPos, yPos);
 
-            SizeF strLen = e.MeasureString(strValue1, prntFnt);
+            SizeF strLen;
             float xPos = sXPos + 1 * (eXPos - sXPos) / 10;
             float xPos1 = sXPos + 3 * (eXPos - sXPos) / 5;
 
@@ -631,7 +627,6 @@ namespace PrintUtilNET
 
             e.DrawString(strValue1, prntFnt, prntBrush, xPos, sYPos, vertical);
 
-            strLen = e.MeasureString(strValue1, prntFnt);
             float yPos = sYPos + 1 * (eYPos - sYPos) / 10;
             yPos1 = sYPos + 3 * (eYPos - sYPos) / 5;
 
@@ -670,7 +665,6 @@ namespace PrintUtilNET
 
             e.DrawString(strValue1, prntFnt, prntBrush, sXPos, yPrint1);
 
-            strLen = e.MeasureString(strValue1, prntFnt);
             xPos = sXPos + 1 * (eXPos - sXPos) / 10;
 
             strLen = e.MeasureString(strValue2, prntFnt);
@@ -769,7 +763,7 @@ namespace PrintUtilNET
             else
             {
                 strLen.Width = limitedLen;
-                e.MeasureString(strPrnt.Substring(0, strPrnt.Length - (strTrailer.Length)), prntFnt, strLen, new StringFormat(StringFormatFlags.LineLimit), out int charactersFitted, out int linesFilled);
+                e.MeasureString(strPrnt.Substring(0, strPrnt.Length - strTrailer.Length), prntFnt, strLen, new StringFormat(StringFormatFlags.LineLimit), out int charactersFitted, out int linesFilled);
                 string strNameText = strPrnt.Substring(0, charactersFitted);
                 return strNameText + strTrailer;
             }
@@ -1400,7 +1394,7 @@ namespace PrintUtilNET
 
             }
 
-            printText2 = new string[_buffer.Count - 1 + 1];
+            printText2 = new string[_buffer.Count];
             for (line = 0; line <= _buffer.Count - 1; line++)
                 printText2[line] = _buffer[line];
 
@@ -1417,7 +1411,7 @@ namespace PrintUtilNET
 
         public static float PrintMultipleLine(Graphics e, Font prntFnt, string prntText, float sXPos, float eXPos, float yPos, int limitToLine, float numLine)
         {
-            int noOfLine = default;
+            int noOfLine = 0;
             int line;
             int charactersFitted;
             int linesFilled;
@@ -1472,7 +1466,7 @@ namespace PrintUtilNET
         #region Print Multiple Line for Vertical Align
         public static float PrintMultipleLineVerticalAlignment(Graphics e, Font prntFnt, string prntText, float xPos, float sYPos, float eYPos, int limitToLine, float numLine, bool isPrintFromTopRight)
         {
-            int noOfLine = default;
+            int noOfLine = 0;
             int line;
             int charactersFitted;
             int linesFilled;
@@ -1558,7 +1552,7 @@ namespace PrintUtilNET
 
                 while (!(remainderText == ""))
                 {
-                    displayText = (string[])(Microsoft.VisualBasic.CompilerServices.Utils.CopyArray(displayText, new string[displayText.Length + 1]));
+                    Array.Resize(ref displayText, displayText.Length + 1);
                     prntLen = e.MeasureString(remainderText, prntFnt);
                     if (prntLen.Width > maxLen)
                     {
@@ -1662,7 +1656,7 @@ namespace PrintUtilNET
                 openDrawerTime = openTime;
                 pdocDrawer.Print(); // it will check for openDrawerTime to print the correct openType
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 Interaction.MsgBox("ลิ้นชักไม่สามารถเปิดได้", MsgBoxStyle.OkOnly);
             }
