@@ -674,7 +674,7 @@ namespace PrintUtilNET
             float maxLen2 = eXPos - xPos; //display until end of the line
 
             remainderText = strName;
-            while (!(remainderText == ""))
+            while (remainderText != "")
             {
                 strLen = e.MeasureString(remainderText, prntFnt);
                 if (strLen.Width <= maxLen2)
@@ -965,7 +965,7 @@ namespace PrintUtilNET
             maxLen = eXPos - sXPos;
 
 
-            while (!(remainderText == ""))
+            while (remainderText != "")
             {
                 prntTextLen = e.MeasureString(remainderText, prntFnt);
                 if (prntTextLen.Width <= maxLen)
@@ -1015,7 +1015,7 @@ namespace PrintUtilNET
             SizeF prntTextLen;
             maxLen = eYPos - sYPos;
 
-            while (!(remainderText == ""))
+            while (remainderText != "")
             {
                 prntTextLen = e.MeasureString(remainderText, prntFnt);
                 if (prntTextLen.Width <= maxLen)
@@ -1117,7 +1117,7 @@ namespace PrintUtilNET
 
             sXPos2 = sXPos;
             maxLen = eXPos - sXPos;
-            while (!(remainderText == ""))
+            while (remainderText != "")
             {
                 prntLen = e.MeasureString(remainderText, prntFnt);
                 if (prntLen.Width <= maxLen)
@@ -1230,7 +1230,7 @@ namespace PrintUtilNET
 
             sYPos2 = sYPos;
             maxLen = eYPos - sYPos;
-            while (!(remainderText == ""))
+            while (remainderText != "")
             {
                 prntLen = e.MeasureString(remainderText, prntFnt);
                 if (prntLen.Width <= maxLen)
@@ -1432,7 +1432,7 @@ namespace PrintUtilNET
             {
                 remainderText = text[line];
 
-                while (!(remainderText == ""))
+                while (remainderText != "")
                 {
                     prntLen = e.MeasureString(remainderText, prntFnt);
                     if (prntLen.Width > maxLen)
@@ -1453,10 +1453,10 @@ namespace PrintUtilNET
                     e.DrawString(displayText, prntFnt, Brushes.Black, sXPos, yPrint);
                     noOfLine = noOfLine + 1;
                     yPrint = NextLine(e, prntFnt, yPrint, numLine);
-                    if (noOfLine >= limitToLine & limitToLine != -1)
+                    if (noOfLine >= limitToLine && limitToLine != -1)
                         break;
                 }
-                if (noOfLine >= limitToLine & limitToLine != -1)
+                if (noOfLine >= limitToLine && limitToLine != -1)
                     break;
             }
             return yPrint;
@@ -1490,7 +1490,7 @@ namespace PrintUtilNET
             {
                 remainderText = text[line];
 
-                while (!(remainderText == ""))
+                while (remainderText != "")
                 {
                     prntLen = e.MeasureString(remainderText, prntFnt);
                     if (prntLen.Width > maxLen)
@@ -1514,10 +1514,10 @@ namespace PrintUtilNET
                         yPrint = NextLine(e, prntFnt, yPrint, numLine);
                     else
                         yPrint = PreviousLine(e, prntFnt, yPrint, numLine);
-                    if (noOfLine >= limitToLine & limitToLine != -1)
+                    if (noOfLine >= limitToLine && limitToLine != -1)
                         break;
                 }
-                if (noOfLine >= limitToLine & limitToLine != -1)
+                if (noOfLine >= limitToLine && limitToLine != -1)
                     break;
             }
             return yPrint;
@@ -1550,7 +1550,7 @@ namespace PrintUtilNET
             {
                 remainderText = text[line];
 
-                while (!(remainderText == ""))
+                while (remainderText != "")
                 {
                     Array.Resize(ref displayText, displayText.Length + 1);
                     prntLen = e.MeasureString(remainderText, prntFnt);
@@ -1618,11 +1618,11 @@ namespace PrintUtilNET
             string openType;
             if (openDrawerTime <= 50)
                 openType = "A";
-            else if (openDrawerTime > 50 & openDrawerTime <= 100)
+            else if (openDrawerTime > 50 && openDrawerTime <= 100)
                 openType = "B";
-            else if (openDrawerTime > 100 & openDrawerTime <= 150)
+            else if (openDrawerTime > 100 && openDrawerTime <= 150)
                 openType = "C";
-            else if (openDrawerTime > 150 & openDrawerTime <= 200)
+            else if (openDrawerTime > 150 && openDrawerTime <= 200)
                 openType = "D";
             else if (openDrawerTime > 200)
                 openType = "E";
@@ -1640,11 +1640,11 @@ namespace PrintUtilNET
             set
             {
                 PrintPageEventHandler ph = new PrintPageEventHandler(pdocDrawer_PrintPage);
-                if (!(_pdocDrawer == null))
+                if (_pdocDrawer != null)
                     _pdocDrawer.PrintPage -= ph;
 
                 _pdocDrawer = value;
-                if (!(_pdocDrawer == null))
+                if (_pdocDrawer != null)
                     _pdocDrawer.PrintPage += ph;
             }
         }
